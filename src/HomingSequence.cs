@@ -1,0 +1,9 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Command data for the homing sequence.
+	/// </summary>
+	class HomingSequence : CommandData
+	{
+	}
+}

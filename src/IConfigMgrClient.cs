@@ -1,0 +1,10 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public interface IConfigMgrClient
+	{
+
+	}
+}

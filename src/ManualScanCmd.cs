@@ -1,0 +1,9 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Command data for a manual scan.
+	/// </summary>
+	class ManualScanCmd : CommandData
+	{
+	}
+}

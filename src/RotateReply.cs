@@ -1,0 +1,9 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Reply data for a rotate.
+	/// </summary>
+	class RotateReply : ReplyData
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Reply data for a scan.
+	/// </summary>
+	class ScanReply : ReplyData
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace BelriRix
+{
+	/// <summary>
+	/// Command data for taking a hit.
+	/// </summary>
+	class TakeHitCmd : CommandData
+	{
+	}
+}
