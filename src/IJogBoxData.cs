@@ -44,9 +44,14 @@ namespace BelriRix
 			get;
 			set;
 		}
+		string Name
+		{
+			get;
+		}
 		string CmdName
 		{
 			get;
+			set;
 		}
 
 	}

@@ -5,23 +5,18 @@ namespace BelriRix
 {
 	partial class JogBoxData : IJogBoxData
 	{
-		bool m_bMultiRecordReply;
-		bool m_bIsBinary;
-
-		int m_nMapping;
-		int m_nMessageCount;
-		int m_nReplyCount;
-
-		string m_sMessage;
-		string m_sReply;
-		string m_sTerminator;
-		string m_sCmdName;
+		const string
+			sJogNone = "0",
+			sJogD0toD1 = "1",
+			sJogD2toD0 = "2";
 
 		/// <summary>
-		/// Counts grow on every call and are never reset, because no constructor resets them.
+		/// Counts grow on every call and are reset only by the constructor.
 		/// </summary>
 		public void GetJogBoxData(XmlNode node)
 		{
+			m_pXmlNode = node;
+			m_sName = node.Name;
 			m_sCmdName = node.Name;
 
 			foreach (XmlNode child in node)
@@ -34,6 +29,12 @@ namespace BelriRix
 						break;
 					case "MultiRecordReply":
 						m_bMultiRecordReply = System.Convert.ToBoolean(str);
+						break;
+					case "Name":
+						if (str == "null")
+							m_sCmdName = null;
+						else
+							m_sCmdName = str;
 						break;
 					case "Mapping":
 						// Only these two exact strings are matched; any other text takes the last
@@ -66,63 +67,16 @@ namespace BelriRix
 						break;
 					case "Terminator":
 						// The terminator is kept as raw text, unlike the byte terminators in the
-						// command and reply data.
-						m_sTerminator = str;
+						// command and reply data; "null" means no terminator.
+						if (str == "null")
+							m_sTerminator = null;
+						else
+							m_sTerminator = str;
 						break;
 					default:
 						break;
 				}
 			}
 		}
-
-		#region IJogBoxData Members: Properties and Methods
-
-		bool IJogBoxData.IsBinary
-		{
-			get { return m_bIsBinary; }
-			set { m_bIsBinary = value; }
-		}
-		bool IJogBoxData.MultiRecordReply
-		{
-			get { return m_bMultiRecordReply; }
-			set { m_bMultiRecordReply = value; }
-		}
-		int IJogBoxData.Mapping
-		{
-			get { return m_nMapping; }
-			set { m_nMapping = value; }
-		}
-		int IJogBoxData.MessageCount
-		{
-			get { return m_nMessageCount; }
-		}
-		int IJogBoxData.ReplyCount
-		{
-			get { return m_nReplyCount; }
-		}
-		string IJogBoxData.Message
-		{
-			get { return m_sMessage; }
-			set { m_sMessage = value; }
-		}
-		string IJogBoxData.Reply
-		{
-			get { return m_sReply; }
-			set { m_sReply = value; }
-		}
-		string IJogBoxData.Terminator
-		{
-			get { return m_sTerminator; }
-			set { m_sTerminator = value; }
-		}
-
-		string IJogBoxData.CmdName
-		{
-			get { return m_sCmdName; }
-		}
-
-
-
-		#endregion
 	}
 }

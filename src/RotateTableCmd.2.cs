@@ -2,7 +2,7 @@ namespace BelriRix {
 	/// <summary>
 	/// Adds nothing to CommandData; it only gives the rotary table command a type of its own.
 	/// </summary>
-	class RotateTableCmd : CommandData {
+	partial class RotateTableCmd : CommandData {
 		public RotateTableCmd() {
 		}
 	}

@@ -3,7 +3,7 @@ namespace BelriRix
 	/// <summary>
 	/// Command data for rotating the table.
 	/// </summary>
-	class RotateTableCmd : CommandData
+	partial class RotateTableCmd : CommandData
 	{
 	}
 }
