@@ -292,6 +292,13 @@ namespace BelriRix
 		{
 			XmlElement root = m_hIDoc.Doc.DocumentElement; // obtain Configuration node
 
+			// A second Initialize must not keep the nodes of the file read before.
+			m_nodeMisc = m_nodeCommInfo = m_nodeInitializationSequence = m_nodeHomingSequence = null;
+			m_nodeCommands = m_nodeReplies = m_nodeJogBox = null;
+			m_ciGPIB = m_ciSerial = m_ciTCP = m_ciJogBoxData = null;
+			m_ciTakeHit = m_ciGetPosition = m_ciRotateTable = m_ciManualScan = null;
+			m_ciHitReply = m_ciPositionReply = m_ciRotateReply = m_ciScanReply = null;
+
 			foreach (XmlNode child in root)
 			{
 				switch (child.Name)
