@@ -5,7 +5,7 @@ namespace BelriRix
 {
 	/// <summary>
 	/// Loads BelriRix.xml from the current working directory at construction; if the file is
-	/// missing, the constructor throws.
+	/// missing or malformed, the constructor throws, closing what it opened.
 	/// </summary>
 	class Reader : IDocument, IReader
 	{
@@ -31,7 +31,15 @@ namespace BelriRix
 			m_Reader.XmlResolver = null;
 
 			XmlDocument doc = new XmlDocument();
-			doc.Load(m_Reader);
+			try
+			{
+				doc.Load(m_Reader);
+			}
+			catch
+			{
+				Close();
+				throw;
+			}
 			m_Doc = doc;
 		}
 
