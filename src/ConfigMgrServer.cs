@@ -565,13 +565,13 @@ namespace BelriRix
 		// gpib
 		public string Controller()
 		{
-			string comBufferdef = m_hIGPIBData.Controller;
-			return comBufferdef;
+			string sController = m_hIGPIBData.Controller;
+			return sController;
 		}
 		public string JogBox()
 		{
-			string comBufferdef = m_hIGPIBData.JogBox;
-			return comBufferdef;
+			string sJogBox = m_hIGPIBData.JogBox;
+			return sJogBox;
 		}
 
 		// tcp
