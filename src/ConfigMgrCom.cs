@@ -11,7 +11,7 @@ namespace BelriRix
 	class ConfigMgrCom
 	{
 
-		#region static constructor
+		#region constructor
 
 		public ConfigMgrCom()
 		{
@@ -22,10 +22,10 @@ namespace BelriRix
 		/// <summary>
 		/// Returns true only when both the Misc walk and the CommInfo walk report success.
 		/// </summary>
-		public bool ReadConfigData( BelriRix.IDocument m_hReader)
+		public bool ReadConfigData( BelriRix.IDocument hIDoc)
 		{
 			bool bRtn = false;
-			XmlElement root = m_hReader.Doc.DocumentElement; // obtain Configuration node
+			XmlElement root = hIDoc.Doc.DocumentElement; // obtain Configuration node
 
 			if(root != null)
 			{
