@@ -802,19 +802,19 @@ namespace BelriRix
 				ConfigMgrServer cfg = new ConfigMgrServer();
 
 				cfg.Initialize();
-				byte t = cfg.Terminator();
+				cfg.Terminator();
 
-				int pch = cfg.ParityCh();
+				cfg.ParityCh();
 				for (int n = 0; n < 6; n++)
 				{
 					cfg.SetCommandType(n);
-					byte ct = cfg.CommandTerminator();
+					cfg.CommandTerminator();
 				}
 
 				for (int n = 0; n < 4; n++)
 				{
 					cfg.SetReplyType(n);
-					byte rt = cfg.ReplyTerminator();
+					cfg.ReplyTerminator();
 				}
 
 			}
